@@ -85,17 +85,17 @@ public class Collider2D : Component
 public static class Engine
 {
     internal static readonly List<MonoBehaviour> behaviours = new();
-    static readonly List<MonoBehaviour> started = new();
+    static int started;
     static readonly List<(IEnumerator routine, float resumeAt)> waiting = new();
 
     public static void Frame(float deltaTime)
     {
         Time.deltaTime = deltaTime;
         Time.time += deltaTime;
-        List<MonoBehaviour> starting = behaviours.Except(started).ToList();
-        started.AddRange(starting);
+        List<MonoBehaviour> starting = behaviours.Skip(started).ToList();
+        started = behaviours.Count;
         starting.ForEach(behaviour => behaviour.Send("Start"));
-        started.ToList().ForEach(behaviour => behaviour.Send("Update"));
+        behaviours.Take(started).ToList().ForEach(behaviour => behaviour.Send("Update"));
         var due = waiting.FindAll(wait => wait.resumeAt <= Time.time);
         waiting.RemoveAll(due.Contains);
         due.ForEach(wait => Run(wait.routine));
