@@ -79,8 +79,6 @@ public class MovementBehavior : MonoBehaviour
         TransitionToState(newState);
     }
 
-    // ONTRIGGER 
-
     void OnTriggerEnter2D(Collider2D other)
     {
         if (other.CompareTag("KnightWinZone"))
