@@ -89,6 +89,7 @@ public class MovementBehavior : MonoBehaviour
 
         if (other.CompareTag("KnightSortChanger"))
         {
-            GetComponent<SortingGroup>().sortingLayerName = "KnightFront";      }
+            GetComponent<SortingGroup>().sortingLayerName = "KnightFront";
+        }
     }
 }
