@@ -59,8 +59,7 @@ public class MovementBehavior : MonoBehaviour
         switch(newState)
         {
             case KnightState.Idle:
-                // Each state schedules the next, so the knight repeatedly walks 5 s, then idles 2
-                // s.
+                // Each state schedules the next, so the knight repeatedly walks 5 s, then idles 2 s.
                 StartCoroutine(WaitForTransition(2f, KnightState.Walking));
 
                 break;
